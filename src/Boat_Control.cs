@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Boat_Control : MonoBehaviour
+{
+    public Transform Boat_1;
+    public Transform Boat_2;
+    public Transform Boat_3;
+
+	public virtual void  Start ()
+	{
+	    
+	}
+	
+	public virtual void  LateUpdate ()
+	{
+	    // Force scales with deltaTime but torque does not. Boat_1 gets three times the push and
+	    // turn of the others.
+	    Boat_1.rigidbody.AddRelativeForce((float)0, (float)0, (float)(15000 * Time.deltaTime));
+	    
+	    Boat_1.rigidbody.AddRelativeTorque((float)0, (float)((-150)), (float)(0 * Time.deltaTime));
+	    
+	    Boat_2.rigidbody.AddRelativeForce((float)0, (float)0, (float)(5000 * Time.deltaTime));
+	    
+	    Boat_2.rigidbody.AddRelativeTorque((float)0, (float)((-50)), (float)(0 * Time.deltaTime));
+	    
+	    Boat_3.rigidbody.AddRelativeForce((float)0, (float)0, (float)(5000 * Time.deltaTime));
+	    
+	    Boat_3.rigidbody.AddRelativeTorque((float)0, (float)((-50)), (float)(0 * Time.deltaTime));
+	}
+	
+	public virtual void  Main ()
+	{
+	    
+	}
+}

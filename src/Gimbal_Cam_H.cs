@@ -1,0 +1,24 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class Gimbal_Cam_H : MonoBehaviour
+{
+	public Transform Quadcopter;
+	
+	public void  Start (){
+	}
+	
+	public void  Update (){
+        // The camera counters roll only within 55 degrees of level. Beyond that it holds its last
+        // angle.
+        if (!(Quadcopter.transform.localEulerAngles.z > 305)) {
+            if (Quadcopter.transform.localEulerAngles.z >= 55f) return;
+        }
+		float ahalf1 = -Quadcopter.transform.localEulerAngles.z;
+        Vector3 ahalf2 = transform.localEulerAngles;
+        float ahalf2x;
+        ahalf2.x = ahalf2x = ahalf1;
+        transform.localEulerAngles = ahalf2;			
+	}
+}
