@@ -179,6 +179,71 @@ public partial class Slider_New_GUI : MonoBehaviour {
 
 	}
 
+	/// <summary>
+	/// Reads back every pref that saveSliders writes into the field it took it from, and sets the
+	/// screen's controls to them.
+	/// </summary>
+	public virtual void load_values (){
+		slider_SPR = PlayerPrefs.GetFloat("Senstivity_Control");
+		slider_SY = PlayerPrefs.GetFloat("Senstivity_Control_Yaw");
+		slider_max_TA = PlayerPrefs.GetFloat("Max_Tilt_Angle");
+		roll_pitch_P = PlayerPrefs.GetFloat("Pitch_Roll_P");
+		roll_pitch_I = PlayerPrefs.GetFloat("Pitch_Roll_I");
+		roll_pitch_D = PlayerPrefs.GetFloat("Pitch_Roll_D");
+		yaw_P = PlayerPrefs.GetFloat("Yaw_P");
+		yaw_I = PlayerPrefs.GetFloat("Yaw_I");
+		yaw_D = PlayerPrefs.GetFloat("Yaw_D");
+		flying_mode = PlayerPrefs.GetInt("Flying_Mode");
+		lights_flip_toggle = PlayerPrefs.GetInt("Lights_Flip") == 1;
+		slider_Auto_S = PlayerPrefs.GetFloat("Auto_Stabilize");
+		slider_Thrus_M = PlayerPrefs.GetFloat("Thrust_Multiplier");
+		slider_Thrus_DZ_M = PlayerPrefs.GetFloat("Thrust_Dynamic");
+		slider_Mass_M = PlayerPrefs.GetFloat("Mass_Multiplier");
+		units_standard = PlayerPrefs.GetString("Units");
+		units_switch = units_standard != "Imperial";
+		camera_change = PlayerPrefs.GetInt("Camera");
+		att_indicator = PlayerPrefs.GetString("Attitude_Indicator");
+		att_indicator_m = att_indicator != "Off";
+		quad_selected = PlayerPrefs.GetInt("Quad");
+		input_mode_change = PlayerPrefs.GetInt("Input_mode");
+		challenge_button = PlayerPrefs.GetString("Challenge_Button");
+		challenge_button_m = challenge_button != "Off";
+		aero_Drag = PlayerPrefs.GetFloat("Aerodynamic_Drag");
+		VR_enabled = PlayerPrefs.GetInt("Camera_VR") == 1;
+		VR_Confirm = VR_enabled;
+		slider_wind_magnitude = PlayerPrefs.GetFloat("Wind_Magnitude");
+		slider_wind_direction = PlayerPrefs.GetInt("Wind_Direction");
+		slider_FPV_Tilt_angle = PlayerPrefs.GetInt("Camera_FPV_Tilt");
+		wind_condition = PlayerPrefs.GetInt("Wind_Condition") == 1;
+		controller_status = PlayerPrefs.GetInt("Controller_Status") == 1;
+
+		slider_T_CS_PR.GetComponent<Slider>().value = slider_SPR;
+		slider_T_CS_Y.GetComponent<Slider>().value = slider_SY;
+		slider_T_AS.GetComponent<Slider>().value = slider_Auto_S;
+		slider_T_MCT.GetComponent<Slider>().value = slider_Thrus_M;
+		slider_T_DZT.GetComponent<Slider>().value = slider_Thrus_DZ_M;
+		slider_T_TW.GetComponent<Slider>().value = slider_Mass_M;
+		slider_T_AD.GetComponent<Slider>().value = aero_Drag;
+		slider_T_FPV_Tilt_angle.GetComponent<Slider>().value = slider_FPV_Tilt_angle;
+		slider_T_max_TA.GetComponent<Slider>().value = slider_max_TA;
+		slider_T_Roll_Pitch_P.GetComponent<Slider>().value = roll_pitch_P;
+		slider_T_Roll_Pitch_I.GetComponent<Slider>().value = roll_pitch_I;
+		slider_T_Roll_Pitch_D.GetComponent<Slider>().value = roll_pitch_D;
+		slider_T_Yaw_P.GetComponent<Slider>().value = yaw_P;
+		slider_T_Yaw_I.GetComponent<Slider>().value = yaw_I;
+		slider_T_Yaw_D.GetComponent<Slider>().value = yaw_D;
+		normal_mode_T.GetComponent<Toggle>().isOn = flying_mode == 0;
+		sports_mode_T.GetComponent<Toggle>().isOn = flying_mode == 1;
+		Acro_mode_T.GetComponent<Toggle>().isOn = flying_mode == 2;
+		D3D_mode_T.GetComponent<Toggle>().isOn = flying_mode == 3;
+		lights_flip_T.GetComponent<Toggle>().isOn = lights_flip_toggle;
+		challenges_toggle.GetComponent<Toggle>().isOn = challenge_button_m;
+		Attitude_toggle.GetComponent<Toggle>().isOn = att_indicator_m;
+		gusty_wind.GetComponent<Toggle>().isOn = wind_condition;
+		ctrl_toggle.GetComponent<Toggle>().isOn = controller_status;
+		VR_enable_T.GetComponent<Toggle>().isOn = VR_enabled;
+	}
+
 	public virtual void resetSliders (){
 		PlayerPrefs.SetFloat("Senstivity_Control", 0.02F);
 		PlayerPrefs.SetFloat("Senstivity_Control_Yaw", 0.05F);

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 [Serializable]
-public class Quad_Dynamics_independent_propeller_Backup : MonoBehaviour {
+public class Quad_Dynamics_independent_propeller : MonoBehaviour {
 	public float in_throttle;
 	public float in_pitch;
 	public float in_roll;
@@ -114,6 +114,7 @@ public class Quad_Dynamics_independent_propeller_Backup : MonoBehaviour {
 	int quad_selected;
 	int input_mode;
 	int scene_selected;
+	public int flying_mode;
 	
 	public Transform home_loc_point;
 	public bool smart_mode;
@@ -352,6 +353,7 @@ public class Quad_Dynamics_independent_propeller_Backup : MonoBehaviour {
 		this.rigidbody.mass = PlayerPrefs.GetFloat("Mass_Multiplier");
 		quad_selected = PlayerPrefs.GetInt("Quad");
 		input_mode = PlayerPrefs.GetInt("Input_mode");
+		flying_mode = PlayerPrefs.GetInt("Flying_Mode");
 		enable_controller = PlayerPrefs.GetInt("Controller_Status");
 		aero_Drag = PlayerPrefs.GetFloat("Aerodynamic_Drag");
 		

@@ -1,0 +1,35 @@
+// Runs the player's levels as its commands would, for the tests.
+using System;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+static class Sim
+{
+    /// <summary>A new run at a level, with prefs given as key=value (int, float or text).</summary>
+    public static Player Start(int level, params string[] prefs)
+    {
+        var player = new Player(level);
+        foreach (string pref in prefs)
+        {
+            string[] kv = pref.Split('=');
+            int i; float f;
+            if (int.TryParse(kv[1], out i)) PlayerPrefs.SetInt(kv[0], i);
+            else if (float.TryParse(kv[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f)) PlayerPrefs.SetFloat(kv[0], f);
+            else PlayerPrefs.SetString(kv[0], kv[1]);
+        }
+        return player;
+    }
+
+    /// <summary>Runs command lines, separated by ';', and returns the screen.</summary>
+    public static string Do(this Player player, string commands)
+    {
+        foreach (string line in commands.Split(';')) player.Run(line);
+        return Player.Show();
+    }
+
+    public static T Get<T>(string name) where T : Component
+    {
+        return Engine.objects.Find(o => o.name == name).GetComponent<T>();
+    }
+}
