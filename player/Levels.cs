@@ -67,12 +67,12 @@ public static class Levels
     {
         Solid("Ground", new Vector3(0, -0.5f, 0), new Vector3(200, 1, 200), false);
         Transform water = Make("Water_Ocean", null, new Vector3(0, -7.75f, 0)).transform;
-        Solid("Obstacle", new Vector3(3, 1, 0), new Vector3(2, 2, 2), false);
+        Solid("Obstacle", new Vector3(3, 5, 0), new Vector3(2, 10, 2), false);
         Transform mountains = Make("Mountains", null, new Vector3(0, 0, 400)).transform;
 
-        GameObject quad = Make("Quadcopter", null, new Vector3(0, 0.05f, 0), typeof(Rigidbody), typeof(Collider));
-        quad.GetComponent<Rigidbody>().angularDrag = 10;
-        quad.GetComponent<Collider>().size = new Vector3(0.3f, 0.1f, 0.3f);
+        GameObject quad = Make("Quadcopter", null, new Vector3(0, 0.07f, 0), typeof(Rigidbody), typeof(Collider));
+        quad.GetComponent<Rigidbody>().angularDrag = 6;
+        quad.GetComponent<Collider>().size = new Vector3(0.2f, 0.14f, 0.2f);
         var flight = quad.AddComponent<Quad_Dynamics_independent_propeller>();
         var bounce = quad.AddComponent<Water_quad_bounce>();
         bounce.water_ocean = water;
@@ -191,6 +191,7 @@ public static class Levels
         Transform acc_off = Texture("Acc_Off", new Rect());
         var acc = Texture("Acc_On", new Rect(), typeof(Acc_button)).GetComponent<Acc_button>();
         acc.Cam_human_cont = human.transform; acc.butt_off = acc_off; acc.current_cam = camera_button;
+        Texture("Return_Home", new Rect(1089, 380, 170, 50), typeof(ReturnHome_button)).GetComponent<ReturnHome_button>().Quadcopter = quad.transform;
         Texture("Settings", new Rect(), typeof(Settings));
         Texture("Challenges", new Rect(), typeof(Challenges_button));
         Make("Exit", null, Vector3.zero, typeof(Exit));
@@ -226,7 +227,8 @@ public static class Levels
 
     static Transform Boat(string name, Vector3 position)
     {
-        Rigidbody body = Make(name, null, position, typeof(Rigidbody)).GetComponent<Rigidbody>();
+        Rigidbody body = Make(name, null, position, typeof(Rigidbody), typeof(Collider)).GetComponent<Rigidbody>();
+        body.GetComponent<Collider>().size = new Vector3(3, 2, 10);
         body.mass = 1000;
         body.drag = 1;
         body.angularDrag = 1;

@@ -44,6 +44,23 @@ public class Challenges_Select : MonoBehaviour
 
     }
 	
+	public virtual void Start ()
+	{
+		load_values();
+		Challenges_Names[0] = "No Challenge";
+		Challenges_Discription[0] = "Free flight, no challenge set";
+		Challenges_Names[1] = "Fly Through";
+		Challenges_Discription[1] = "Climb and fly North through the yellow rectangle at around 18 ft, then land at the yellow Quadpad ahead";
+		Challenges_Names[2] = "Tower Landing";
+		Challenges_Discription[2] = "Climb and fly North and land on the yellow Quadpad in the Tower's opening";
+		Challenges_Names[3] = "Find the Quadpad";
+		Challenges_Discription[3] = "Find the Quadpad in this Factory Complex and land";
+		Challenges_Names[4] = "Rectangle Hunt";
+		Challenges_Discription[4] = "Find and fly through the yellow rectangle, then find and land at the Quadpad";
+		Challenges_Names[5] = "Sideways Loops";
+		Challenges_Discription[5] = "Do 5 sideways loops staying below 100 ft, then find the Quadpad and land";
+	}
+
 	// Update is called once per frame
 	public virtual void Update ()
 	{

@@ -635,7 +635,7 @@ public class Quad_Dynamics_independent_propeller : MonoBehaviour {
 						Vector3 yy5 = GPS_pos.position;
 						yy5.z = zz2;
 						GPS_pos.position = yy5;
-						home_distance_hor = Vector3.Distance(this.transform.position, home_point_hor.position);
+						home_distance_hor = Vector3.Distance(this.transform.position, GPS_pos.position);
 						// The pull toward home is 0.3 per unit of horizontal distance, capped at
 						// 0.8, so it is at full strength beyond about 2.7 units.
 						pitch_roll_magnitude = home_distance_hor*0.3f;

@@ -244,6 +244,32 @@ public partial class Slider_New_GUI : MonoBehaviour {
 		VR_enable_T.GetComponent<Toggle>().isOn = VR_enabled;
 	}
 
+	/// <summary>
+	/// Keeps the saved strings and the unit fields in step with their switches, moves the pages and
+	/// shows the current choices and slider values.
+	/// </summary>
+	public virtual void Update (){
+		if (units_switch) {
+			units_standard = "Metric";
+			units_distance = "Meters"; units_velocity = "Kph"; units_Force = "Kgf"; units_Weight = "Kg";
+			units_distance_m = 1; units_velocity_m = 3.6F; units_Force_m = 1; units_Weight_m = 1;
+		} else {
+			units_standard = "Imperial";
+			units_distance = "Feet"; units_velocity = "Mph"; units_Force = "lbf"; units_Weight = "lb";
+			units_distance_m = 3.2808F; units_velocity_m = 2.2369F; units_Force_m = 2.2046F; units_Weight_m = 2.2046F;
+		}
+		att_indicator = att_indicator_m ? "On" : "Off";
+		challenge_button = challenge_button_m ? "On" : "Off";
+		page_change ();
+		text_units.GetComponent<Text>().text = units_standard;
+		text_camera.GetComponent<Text>().text = camera_selected[camera_change];
+		text_inputmode.GetComponent<Text>().text = input_mode[input_mode_change];
+		slider_Text_MCT.GetComponent<Text>().text = (slider_Thrus_M * units_Force_m).ToString("f2") + " " + units_Force;
+		slider_Text_DZT.GetComponent<Text>().text = (slider_Thrus_DZ_M * units_velocity_m).ToString("f0") + " " + units_velocity;
+		slider_Text_TW.GetComponent<Text>().text = (slider_Mass_M * units_Weight_m).ToString("f2") + " " + units_Weight;
+		slider_text_FPV_Tilt_angle.GetComponent<Text>().text = slider_FPV_Tilt_angle.ToString();
+	}
+
 	public virtual void resetSliders (){
 		PlayerPrefs.SetFloat("Senstivity_Control", 0.02F);
 		PlayerPrefs.SetFloat("Senstivity_Control_Yaw", 0.05F);

@@ -28,6 +28,23 @@ static class Sim
         return Player.Show();
     }
 
+    /// <summary>The command that holds a stick pad's finger at x, y (each -1..1); finger 1 is the
+    /// left pad, finger 2 the right.</summary>
+    public static string Stick(int finger, float x, float y)
+    {
+        float centre = finger == 1 ? 160 : 1120;
+        return string.Format(System.Globalization.CultureInfo.InvariantCulture, "touch {0} {1} {2}", finger, centre + 120 * x, 160 + 120 * y);
+    }
+
+    public static Quad_Dynamics_independent_propeller Quad { get { return Get<Quad_Dynamics_independent_propeller>("Quadcopter"); } }
+
+    /// <summary>Puts the quad at rest at a place, as when it hovers there.</summary>
+    public static void Place(Vector3 position)
+    {
+        Quad.transform.position = position;
+        Quad.rigidbody.velocity = Vector3.zero;
+    }
+
     public static T Get<T>(string name) where T : Component
     {
         return Engine.objects.Find(o => o.name == name).GetComponent<T>();

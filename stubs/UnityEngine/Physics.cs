@@ -121,7 +121,7 @@ namespace UnityEngine
                     Vector3 a = own.min, b = own.max, c = ground.min, d = ground.max;
                     if (a.x >= d.x || c.x >= b.x || a.z >= d.z || c.z >= b.z) continue;
                     rb.position = new Vector3(rb.position.x, top + own.size.y / 2, rb.position.z);
-                    if (rb.velocity.y < 0) rb.velocity = new Vector3(rb.velocity.x, 0, rb.velocity.z);
+                    rb.velocity = new Vector3(rb.velocity.x * 0.9f, Math.Max(0, rb.velocity.y), rb.velocity.z * 0.9f);
                 }
             }
             var now = new HashSet<Tuple<Collider, Collider>>();
