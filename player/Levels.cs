@@ -129,7 +129,7 @@ public static class Levels
         cams[5].GetComponent<Camera_Near_Distance>().quad_c = quad.transform;
         cams[6] = Camera("Camera_FPV_2", quad.transform, new Vector3(0, 0, 0.16f), typeof(Camera_tilt));
 
-        GameObject vr = Make("Camera_VR", null, Vector3.zero, typeof(Cardboard), typeof(CardboardHead));
+        GameObject vr = Make("Camera_VR", null, Vector3.zero, typeof(Camera), typeof(Cardboard), typeof(CardboardHead));
         Transform attitude_cam = Camera("Camera_Attitude", null, new Vector3(0, -100, 0));
         Make("Att_Pitch", attitude_cam, new Vector3(0, 0, 2), typeof(Att_pitch)).GetComponent<Att_pitch>().quad = quad.transform;
         Make("Att_Roll", attitude_cam, new Vector3(0, 0, 2), typeof(Att_roll)).GetComponent<Att_roll>().quad = quad.transform;
