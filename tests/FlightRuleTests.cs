@@ -140,4 +140,17 @@ public class FlightRuleTests
         Assert.DoesNotContain("Nearing Max. Range", player.Do("frames 1"));
         Assert.Equal(1800, Sim.Quad.max_range);
     }
+
+    [Fact]
+    public void Below_the_water_of_scene_2_the_quad_splashes_and_its_motors_stop()
+    {
+        var player = Sim.Start(0, "Scene=2");
+        player.Do("frames 1");
+        Sim.Place(new Vector3(150, -0.5f, 0));
+        Assert.DoesNotContain("Splash", player.Do("frames 1"));
+        Sim.Place(new Vector3(150, -1.2f, 0));
+        Assert.Contains("Splash.....", player.Do("frames 2"));
+        Assert.Equal(0, Sim.Quad.high_speed_collision);
+        Assert.Equal(1, Sim.Get<Prop>("Prop_Front_Left").coll_back);
+    }
 }
