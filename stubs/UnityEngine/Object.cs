@@ -48,11 +48,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return components.Find(type.IsInstanceOfType); }
         public Component GetComponent(string type) { return components.Find(c => c.GetType().Name == type); }
         public Component[] GetComponents(Type type) { return components.FindAll(type.IsInstanceOfType).ToArray(); }
-
-        public static GameObject Find(string name)
-        {
-            return Engine.objects.Find(o => o.name == name && o.activeInHierarchy);
-        }
     }
 
     public class Component : Object
@@ -88,23 +83,10 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        Transform parentTransform;
-        internal readonly List<Transform> children = new List<Transform>();
+        public Transform parent;
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
-
-        public Transform parent
-        {
-            get { return parentTransform; }
-            set
-            {
-                if (parentTransform != null) parentTransform.children.Remove(this);
-                parentTransform = value;
-                if (value != null) value.children.Add(this);
-            }
-        }
-        public int childCount { get { return children.Count; } }
 
         public Vector3 position
         {
@@ -131,7 +113,6 @@ namespace UnityEngine
         public Vector3 right { get { return rotation * Vector3.right; } }
 
         public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
-        public void Translate(Vector3 translation) { position = position + rotation * translation; }
     }
 
     public class RectTransform : Transform

@@ -77,8 +77,6 @@ namespace UnityEngine
     public class Collision
     {
         public Vector3 relativeVelocity;
-        public Collider collider;
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     public struct RaycastHit
@@ -152,8 +150,8 @@ namespace UnityEngine
                 return;
             }
             Vector3 va = Velocity(a, before), vb = Velocity(b, before);
-            Engine.Send(a.gameObject, "OnCollision" + phase, new Collision { relativeVelocity = va - vb, collider = b });
-            Engine.Send(b.gameObject, "OnCollision" + phase, new Collision { relativeVelocity = vb - va, collider = a });
+            Engine.Send(a.gameObject, "OnCollision" + phase, new Collision { relativeVelocity = va - vb });
+            Engine.Send(b.gameObject, "OnCollision" + phase, new Collision { relativeVelocity = vb - va });
         }
 
         static Vector3 Velocity(Collider c, Dictionary<Rigidbody, Vector3> before)
