@@ -16,7 +16,14 @@ public static class Program
         }
         var player = new Player(level, prefs);
         string line;
-        while ((line = Console.ReadLine()) != null) player.Run(line);
+        while ((line = Console.ReadLine()) != null)
+        {
+            try { player.Run(line); }
+            catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
+            {
+                Console.WriteLine("? " + line + ": " + e.Message);
+            }
+        }
         Console.Write(Player.Show());
         if (prefs != null) PlayerPrefs.Save(prefs);
         return 0;
