@@ -44,8 +44,7 @@ namespace UnityEngine
         public static void Frame()
         {
             Input.BeginFrame();
-            foreach (Behaviour behaviour in Behaviours())
-                if (!behaviour.awoken) { behaviour.awoken = true; Call(behaviour, "Awake"); }
+            foreach (Behaviour behaviour in Behaviours()) Wake(behaviour);
             foreach (Behaviour behaviour in Behaviours()) Ready(behaviour);
             Send("FixedUpdate");
             Physics.Step();
@@ -78,9 +77,14 @@ namespace UnityEngine
             return list;
         }
 
-        static void Ready(Behaviour behaviour)
+        static void Wake(Behaviour behaviour)
         {
             if (!behaviour.awoken) { behaviour.awoken = true; Call(behaviour, "Awake"); }
+        }
+
+        static void Ready(Behaviour behaviour)
+        {
+            Wake(behaviour);
             if (!behaviour.started) { behaviour.started = true; Call(behaviour, "Start"); }
         }
 
