@@ -67,7 +67,7 @@ public static class Levels
     {
         Solid("Ground", new Vector3(0, -0.5f, 0), new Vector3(200, 1, 200), false);
         Transform water = Make("Water_Ocean", null, new Vector3(0, -7.75f, 0)).transform;
-        Solid("Obstacle", new Vector3(3, 5, 0), new Vector3(2, 10, 2), false);
+        Solid("Obstacle", new Vector3(7, 5, 0), new Vector3(2, 10, 2), false);
         Transform mountains = Make("Mountains", null, new Vector3(0, 0, 400)).transform;
 
         GameObject quad = Make("Quadcopter", null, new Vector3(0, 0.07f, 0), typeof(Rigidbody), typeof(Collider));
@@ -101,9 +101,10 @@ public static class Levels
         GameObject human = Make("Human", null, new Vector3(0, 0, -5), typeof(Move_Human_Cam));
         flight.controller_location = Make("Controller_Location", human.transform, new Vector3(0, 1, 0.3f)).transform;
         var cams = new Transform[8];
-        cams[0] = Camera("Camera_Eye_Level", human.transform, new Vector3(0, 1.7f, 0), typeof(Camera_Angle_Toggle));
+        cams[0] = Camera("Camera_Eye_Level", human.transform, new Vector3(0, 1.7f, 0), typeof(Camera_Angle_Toggle), typeof(LookAtTarget));
         cams[0].GetComponent<Camera_Angle_Toggle>().quad_c = quad.transform;
-        cams[1] = Camera("Camera_Eye_Level_Wide", human.transform, new Vector3(0, 1.7f, 0));
+        cams[1] = Camera("Camera_Eye_Level_Wide", human.transform, new Vector3(0, 1.7f, 0), typeof(LookAtTarget));
+        cams[0].GetComponent<LookAtTarget>().target = cams[1].GetComponent<LookAtTarget>().target = quad.transform;
         flight.cam_human = cams[0];
         flight.warning_display = Text("Warning", "");
 
@@ -113,12 +114,19 @@ public static class Levels
         fpv.VR_track_FPV = cams[2];
         Transform mount = Make("Gimbal_Mount", quad.transform, Vector3.zero, typeof(Camera_Gimbal_Location)).transform;
         Model(mount.gameObject, 2);
+        // The gimbal model's axes: H turns about the quad's roll axis, V about its pitch axis, and
+        // the camera looks forward with its local x as its pitch axis.
         Transform gimbal_h = Make("Gimbal_H", mount, Vector3.zero, typeof(Gimbal_Cam_H)).transform;
+        gimbal_h.localEulerAngles = new Vector3(0, 270, 0);
         gimbal_h.GetComponent<Gimbal_Cam_H>().Quadcopter = quad.transform;
-        Transform gimbal_v = Make("Gimbal_V", gimbal_h, Vector3.zero, typeof(Gimbal_Cam_V)).transform;
+        Transform gimbal_v_frame = Make("Gimbal_V_Frame", gimbal_h, Vector3.zero).transform;
+        gimbal_v_frame.localEulerAngles = new Vector3(270, 0, 0);
+        Transform gimbal_v = Make("Gimbal_V", gimbal_v_frame, Vector3.zero, typeof(Gimbal_Cam_V)).transform;
         gimbal_v.GetComponent<Gimbal_Cam_V>().Quadcopter = quad.transform;
         gimbal_v.GetComponent<Gimbal_Cam_V>().joystick_Center = joystick_cam;
-        cams[3] = Camera("Camera_Gimbal", gimbal_v, Vector3.zero, typeof(Camera_rotate_Gimbal));
+        Transform camera_frame = Make("Camera_Gimbal_Frame", gimbal_v, Vector3.zero).transform;
+        camera_frame.localEulerAngles = new Vector3(0, 90, 90);
+        cams[3] = Camera("Camera_Gimbal", camera_frame, Vector3.zero, typeof(Camera_rotate_Gimbal));
         cams[3].GetComponent<Camera_rotate_Gimbal>().joystick_Center = joystick_cam;
         cams[7] = Camera("Camera_Gimbal_View", null, Vector3.zero);
         cams[4] = Make("Camera_Follow_Parent", null, quad.transform.position, typeof(Cam_follow_Parent)).transform;

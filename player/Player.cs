@@ -55,7 +55,7 @@ public class Player
             case "tilt": Input.acceleration = new Vector3(Number(word[1]), Number(word[2]), Number(word[3])); break;
             case "gyro": Input.gyro.attitude = Quaternion.Euler(Number(word[1]), Number(word[2]), Number(word[3])); break;
             case "ui": Ui(Find(word[1]), word[2], word.Length > 3 ? word[3] : null); break;
-            case "show": Console.Write(Show()); break;
+            case "show": Console.Write(word.Length > 1 ? Pose(Find(word[1])) + "\n" : Show()); break;
             default: throw new ArgumentException("unknown command " + word[0]);
         }
     }
@@ -80,8 +80,14 @@ public class Player
         if (!called) throw new ArgumentException(target.name + " has no " + method);
     }
 
+    /// <summary>One object's line: its position and angles in the world.</summary>
+    public static string Pose(GameObject o)
+    {
+        return string.Format("{0} position {1} angles {2}", o.name, o.transform.position, o.transform.eulerAngles);
+    }
+
     /// <summary>The screen: level and time, the bodies, the texts, the sliders, the textures'
-    /// alpha and the cameras that draw.</summary>
+    /// alpha and the cameras that draw, with their poses and near planes.</summary>
     public static string Show()
     {
         var s = new StringBuilder();
@@ -91,7 +97,7 @@ public class Player
             if (!o.activeInHierarchy) continue;
             Rigidbody body = o.GetComponent<Rigidbody>();
             if (body != null)
-                s.AppendFormat(CultureInfo.InvariantCulture, "{0} position {1} angles {2} speed {3:F2}\n", o.name, o.transform.position, o.transform.eulerAngles, body.velocity.magnitude);
+                s.AppendFormat(CultureInfo.InvariantCulture, "{0} speed {1:F2}\n", Pose(o), body.velocity.magnitude);
             GUIText guiText = o.GetComponent<GUIText>();
             Text uiText = o.GetComponent<Text>();
             if (guiText != null || uiText != null)
@@ -104,7 +110,7 @@ public class Player
                 s.AppendFormat(CultureInfo.InvariantCulture, "{0} alpha {1:F2}\n", o.name, texture.color.a);
             Camera camera = o.GetComponent<Camera>();
             if (camera != null && camera.enabled)
-                s.AppendFormat("camera {0}\n", o.name);
+                s.AppendFormat(CultureInfo.InvariantCulture, "camera {0} near {1:0.###}\n", Pose(o), camera.nearClipPlane);
         }
         return s.ToString();
     }

@@ -37,6 +37,7 @@ public class Gimbal_Cam_V : MonoBehaviour
             // the clamp stops it.
             float fam = -joystick_Center.GetComponent<Joystick_Camera_FPV>().position.y;
             up_down_a = Mathf.Clamp (fam + up_down_a, 0f, 85f);
+			reset_cam = joystick_Center.GetComponent<Joystick_Camera_FPV>().reset_cam;
 			if (reset_cam) up_down_a = 0;
             if (!(Quadcopter.transform.localEulerAngles.x > 305)) {
                 if (Quadcopter.transform.localEulerAngles.x >= 55f) return;

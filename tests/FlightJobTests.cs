@@ -129,7 +129,7 @@ public class FlightJobTests
     public void A_prop_that_hits_the_obstacle_breaks_and_the_flight_restarts_5_s_later()
     {
         var player = Sim.Start(0);
-        string screen = player.Do("frames 110;" + Sim.Stick(1, 0, 0.6f) + ";" + Sim.Stick(2, 0.5f, 0) + ";frames 60");
+        string screen = player.Do("frames 110;" + Sim.Stick(1, 0, 0.6f) + ";" + Sim.Stick(2, 0.5f, 0) + ";frames 90");
         Assert.Contains("Prop Front Right Broken", screen);
         Transform prop = Sim.Quad.prop_front_right;
         Assert.False(prop.renderer.enabled);
