@@ -26,7 +26,7 @@ public class Quad_Dynamics_independent_propeller : MonoBehaviour {
 	float roll_balance;
 	string[] controller;
 	int controller_int;
-	float[] Axis_ = new float[11];
+	float[] Axis_ = new float[21];
 	int enable_controller;
 	int controller_l_h_int;
 	int controller_l_v_int;
@@ -453,10 +453,20 @@ public class Quad_Dynamics_independent_propeller : MonoBehaviour {
 			Axis_[8] = Input.GetAxis("Eighth_Axis");
 			Axis_[9] = Input.GetAxis("Ninth_Axis");
 			Axis_[10] = Input.GetAxis("Tenth_Axis");
+			Axis_[11] = Input.GetAxis("Eleventh_Axis");
+			Axis_[12] = Input.GetAxis("Twelveth_Axis");
+			Axis_[13] = Input.GetAxis("Thirteenth_Axis");
+			Axis_[14] = Input.GetAxis("Fourteenth_Axis");
+			Axis_[15] = Input.GetAxis("Fifteenth_Axis");
+			Axis_[16] = Input.GetAxis("Sixteenth_Axis");
+			Axis_[17] = Input.GetAxis("Seventeenth_Axis");
+			Axis_[18] = Input.GetAxis("Eighteenth_Axis");
+			Axis_[19] = Input.GetAxis("Nineteenth_Axis");
+			Axis_[20] = Input.GetAxis("Twentyth_Axis");
 			
 			if (input_mode == 0) {
 				// Axis_ index 0 is never read from input and stays 0. Stored axis numbers must be
-				// within 1 to 10, and the inversion values are meant to be 1 or -1.
+				// within 1 to 20, and the inversion values are meant to be 1 or -1.
 				joy_in_throttle = Axis_[controller_l_v_int]*controller_l_v_i_int;
 				joy_in_pitch = Axis_[controller_r_v_int]*controller_r_v_i_int;
 				joy_in_roll = -Axis_[controller_r_h_int]*controller_r_h_i_int;

@@ -35,6 +35,14 @@ public class FlightRuleTests
     }
 
     [Fact]
+    public void A_stick_mapped_to_an_axis_above_10_flies()
+    {
+        var player = Sim.Start(0, "Controller_Status=1", "Left_Vertical_Joy=12");
+        player.Do("frames 1;axis Twelveth_Axis 0.8;frames 1");
+        Assert.Equal(0.8f, Sim.Quad.joy_in_throttle, 3);
+    }
+
+    [Fact]
     public void The_mixer_speeds_the_rear_props_for_pitch_the_right_ones_for_roll_and_a_diagonal_for_yaw()
     {
         var player = Sim.Start(0);
