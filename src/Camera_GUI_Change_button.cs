@@ -43,7 +43,8 @@ public class Camera_GUI_Change_button : MonoBehaviour {
         } else 
         VR_on = false;
         
-        // VR mode disables the attitude camera and hides the advertisement. Flat mode shows both.
+        // VR mode disables the attitude camera and hides the advertisement. Flat mode shows the
+        // advertisement, and the attitude camera unless the settings turned it off.
         if (VR_on == true) {
             Camera_VR.gameObject.SetActive (true);
             (Camera_VR.GetComponent (typeof(Cardboard)) as Cardboard).VRModeEnabled = true;
@@ -52,7 +53,7 @@ public class Camera_GUI_Change_button : MonoBehaviour {
         } else {
             (Camera_VR.GetComponent (typeof(Cardboard)) as Cardboard).VRModeEnabled = false;
             Camera_VR.gameObject.SetActive (false);
-            Attitude_Camera.camera.enabled = true;
+            Attitude_Camera.camera.enabled = PlayerPrefs.GetString ("Attitude_Indicator") != "Off";
             Advertisement.gameObject.SetActive (true);
         }
         
@@ -84,6 +85,8 @@ public class Camera_GUI_Change_button : MonoBehaviour {
         if (count >= 1) {
             count = count + 1;
         }
+        // The VR cycle has FPV 2 as cams[6] and no Follow camera, which starts at eye level.
+        if (VR_on == true && count >= 4) count = count == 5 ? 6 : 0;
         change_camera ();
     }
 

@@ -706,6 +706,7 @@ public partial class Slider_New_GUI : MonoBehaviour {
 
 	public virtual void VR_Controller (bool vr_enable_boo){
 		VR_enabled = vr_enable_boo;
+		if (!vr_enable_boo) VR_Confirm = false;
 	}
 
 

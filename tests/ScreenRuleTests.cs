@@ -58,6 +58,16 @@ public class ScreenRuleTests
         Assert.Contains("Input_Mode_Label: Mode 2", Player.Show());
     }
 
+    [Fact]
+    public void Turning_VR_off_saves_it_off_and_the_flight_draws_a_flat_camera()
+    {
+        var player = Sim.Start(1, "Camera_VR=1");
+        string screen = player.Do("frames 1;ui Settings_Screen VR_Controller false;ui Settings_Screen Fly;frames 2");
+        Assert.Equal(0, PlayerPrefs.GetInt("Camera_VR"));
+        Assert.Contains("camera Camera_Eye_Level", screen);
+        Assert.DoesNotContain("camera Camera_VR", screen);
+    }
+
     static string Save()
     {
         string path = System.IO.Path.GetTempFileName();
