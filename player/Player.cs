@@ -107,7 +107,8 @@ public class Player
                 s.AppendFormat(CultureInfo.InvariantCulture, "{0} value {1:0.####}\n", o.name, slider.value);
             GUITexture texture = o.GetComponent<GUITexture>();
             if (texture != null)
-                s.AppendFormat(CultureInfo.InvariantCulture, "{0} alpha {1:F2}\n", o.name, texture.color.a);
+                s.AppendFormat(CultureInfo.InvariantCulture, "{0} alpha {1:F2}{2}\n", o.name, texture.color.a,
+                    texture.texture is Texture2D ? " texture " + ((Texture2D)texture.texture).bytes.Length + " bytes" : "");
             Camera camera = o.GetComponent<Camera>();
             if (camera != null && camera.enabled)
                 s.AppendFormat(CultureInfo.InvariantCulture, "camera {0} near {1:0.###}\n", Pose(o), camera.nearClipPlane);

@@ -95,11 +95,15 @@ public class advertise : MonoBehaviour
 
 
 
-        if (www.isDone && (www.error == null) && www_text.isDone && (www_text.error == null) && !timeout &&
-            (PlayerPrefs.GetInt("Pro_Text_Show_net") != 1))
+        if (www.isDone && (www.error == null) && www_text.isDone && (www_text.error == null) && !timeout)
         {
-            adv_display.gameObject.SetActive(true);
-            texture_image = www.texture;
+            // Only the showing waits on the flag that a dismissed network ad sets.
+            if (PlayerPrefs.GetInt("Pro_Text_Show_net") != 1)
+            {
+                adv_display.gameObject.SetActive(true);
+                texture_image = www.texture;
+                adv_display.guiTexture.texture = texture_image;
+            }
 
             // An empty separator list splits on whitespace.
             text_string = www_text.text.Split(new char[]{});

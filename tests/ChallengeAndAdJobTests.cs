@@ -1,7 +1,4 @@
 // One test a job for the challenges and the ads, through the player's levels.
-using System.Net;
-using System.Net.Http;
-using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -33,22 +30,13 @@ public class ChallengeAndAdJobTests
     [Fact]
     public void The_ad_host_ad_is_shown_and_its_counts_saved_and_the_upgrade_screen_dismissed()
     {
-        var host = new AdHost(0);
-        Task.Run(() => host.Serve());
-        IWebProxy proxy = HttpClient.DefaultProxy;
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + host.port);
-        try
+        Sim.WithAdHost(() =>
         {
             string screen = Sim.Start(0).Do("frames 5");
-            Assert.Contains("Ad_Display alpha", screen);
+            Assert.Contains("Ad_Display alpha 0.50 texture 69 bytes", screen);
             Assert.Equal(3, PlayerPrefs.GetInt("Random_times_adv"));
             Assert.Equal(2, PlayerPrefs.GetInt("Adv_Show_Version"));
-        }
-        finally
-        {
-            HttpClient.DefaultProxy = proxy;
-            host.Stop();
-        }
+        });
         Assert.DoesNotContain("Ad_Display", Sim.Start(0).Do("frames 5"));
         Assert.False(PlayerPrefs.HasKey("Random_times_adv"));
         int shown = 0;

@@ -1,4 +1,4 @@
-// The rules of the trial times, the VR trial, the challenges and the purchase gate.
+// The rules of the trial times, the VR trial, the challenges, the purchase gate and the ads.
 using UnityEngine;
 using Xunit;
 
@@ -110,5 +110,21 @@ public class GameRuleTests
         Assert.False(Sim.Quad.GPS_mode);
         player = Sim.Start(0, "Camera_VR=1");
         Assert.DoesNotContain("Upgrade_Notice", player.Do("frames 1;button Smart;frames 2;button PosHold;frames 2"));
+    }
+
+    [Fact]
+    public void A_newer_ad_version_brings_a_dismissed_ad_back()
+    {
+        Sim.WithAdHost(() =>
+        {
+            Assert.DoesNotContain("Ad_Display", Sim.Start(0, "Random_times_adv=1", "Adv_Show_Version=1", "Pro_Text_Show_net=1").Do("frames 5"));
+            Assert.Equal(2, PlayerPrefs.GetInt("Adv_Show_Version"));
+            Assert.Equal(3, PlayerPrefs.GetInt("Random_times_adv"));
+            string prefs = System.IO.Path.GetTempFileName();
+            PlayerPrefs.Save(prefs);
+            var player = new Player(0, prefs);
+            PlayerPrefs.SetInt("Random_times_adv", 1);
+            Assert.Contains("Ad_Display alpha 0.50 texture", player.Do("frames 5"));
+        });
     }
 }

@@ -1,5 +1,8 @@
 // Runs the player's levels as its commands would, for the tests.
 using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -43,6 +46,21 @@ static class Sim
     {
         Quad.transform.position = position;
         Quad.rigidbody.velocity = Vector3.zero;
+    }
+
+    /// <summary>Runs the action with the player's HTTP pointed at a new ad host stand-in.</summary>
+    public static void WithAdHost(Action run)
+    {
+        var host = new AdHost(0);
+        Task.Run(() => host.Serve());
+        IWebProxy proxy = HttpClient.DefaultProxy;
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + host.port);
+        try { run(); }
+        finally
+        {
+            HttpClient.DefaultProxy = proxy;
+            host.Stop();
+        }
     }
 
     public static T Get<T>(string name) where T : Component

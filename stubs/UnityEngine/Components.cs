@@ -29,6 +29,7 @@ namespace UnityEngine
     {
         public Rect pixelInset;
         public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+        public Texture texture;
 
         /// <summary>Whether a screen point is inside pixelInset, moved by the transform's position
         /// times the screen size; enabled is not looked at.</summary>
