@@ -88,8 +88,7 @@ public class Acc_button : MonoBehaviour
 	
 	public virtual void  Update ()
 	{
-	    // A camera index above 0 or input mode 5 hides both textures. Touches can still hit this
-	    // hidden texture.
+	    // A camera index above 0 or input mode 5 hides both textures, and a hidden one takes no touch.
 	    camera_selected = ((Camera_GUI_Change_button) current_cam.GetComponent(typeof(Camera_GUI_Change_button))).cam_sel;
 	    if (camera_selected > 0 || mode_sel == 5)
 	    {
@@ -136,7 +135,7 @@ public class Acc_button : MonoBehaviour
 		        Touch touch = Input.GetTouch(i);
 		        // Only touches that began this frame count, so a held finger toggles once. Only
 		        // this texture is hit-tested.
-		        if (touch.phase == TouchPhase.Began && this.guiTexture.HitTest(touch.position))
+		        if (touch.phase == TouchPhase.Began && this.guiTexture.enabled && this.guiTexture.HitTest(touch.position))
 		        {
 		            execute_move();
 		        }

@@ -50,6 +50,11 @@ public class Challenge1 : MonoBehaviour
     /// Progress through the roll bands in the reverse order of cc, from 0 to 4.
     /// </summary>
     private int cl;
+    /// <summary>
+    /// When the roll was last in the first band of either direction. More than a second later, a
+    /// roll back near level (below 70 or above 290) sets cc back to 0.
+    /// </summary>
+    private float detect_time;
 
     public virtual void Start()
     {
@@ -463,10 +468,6 @@ public class Challenge1 : MonoBehaviour
         // Set but never read.
         var val = false;
 
-        // Starts at zero on every call, so it only holds a time on a step where the roll is in the
-        // first band.
-        float detect_time = 0;
-
         // roll 0 to transition
         if (quads.eulerAngles.z > 90)
         {
@@ -522,7 +523,7 @@ public class Challenge1 : MonoBehaviour
 
         //reset detection if needed
 
-        if ((Time.time > (detect_time + 1)) && (quads.eulerAngles.z < 70) || (quads.eulerAngles.z > 290))
+        if ((Time.time > (detect_time + 1)) && ((quads.eulerAngles.z < 70) || (quads.eulerAngles.z > 290)))
         {
             cc = 0;
         }

@@ -117,10 +117,14 @@ public class Input_Mapping : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only directions that currently have an axis are written, so an unassigned direction keeps
-	/// its last saved index and inversion in PlayerPrefs.
+	/// A direction with no axis is saved at index 0, which has no input axis, and keeps its last
+	/// saved inversion in PlayerPrefs.
 	/// </summary>
 	public virtual void saveSliders() {
+		PlayerPrefs.SetInt("Left_Horizontal_Joy", 0);
+		PlayerPrefs.SetInt("Left_Vertical_Joy", 0);
+		PlayerPrefs.SetInt("Right_Horizontal_Joy", 0);
+		PlayerPrefs.SetInt("Right_Vertical_Joy", 0);
 		for (int i = 0; i < 21; i++) {
 			if (Mapped_to_[i] == "Left / Hor.") {
 				PlayerPrefs.SetInt("Left_Horizontal_Joy", i);

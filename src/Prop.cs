@@ -49,8 +49,9 @@ public class Prop : MonoBehaviour
 	}
 		
 	void  OnTriggerEnter ( Collider  other  ){
-		// Hits in the first two seconds or with Challenge-tagged objects are ignored.
-		if(Time.time <= 2 || other.gameObject.CompareTag("Challenge")) { 
+		// Hits in the first two seconds after the level loads or with Challenge-tagged objects are
+		// ignored.
+		if(Time.timeSinceLevelLoad <= 2 || other.gameObject.CompareTag("Challenge")) { 
 			
 		} else {
 		coll = 0;
@@ -58,7 +59,7 @@ public class Prop : MonoBehaviour
 	}
 	
 	void  OnTriggerExit (Collider  other  ){
-		if(Time.time <= 2 || coll_back != 0) { 
+		if(Time.timeSinceLevelLoad <= 2 || coll_back != 0) { 
 			} else {
 				coll = 1;
 				}

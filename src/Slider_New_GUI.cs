@@ -574,6 +574,7 @@ public partial class Slider_New_GUI : MonoBehaviour {
 
 	public virtual void controller_mapping_button()
 	{
+		saveSliders ();
 		PlayerPrefs.SetInt("Controller_Status", 1);
 		Application.LoadLevel(9);
 	}

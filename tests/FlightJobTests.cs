@@ -140,6 +140,9 @@ public class FlightJobTests
         player.Do("frames 20");
         Assert.DoesNotContain(quad, Engine.objects);
         Assert.Equal(0, Application.loadedLevel);
+        screen = player.Do("release 1;release 2;frames 1;" + Sim.Stick(1, 0, 0.9f) + ";" + Sim.Stick(2, 0.9f, 0) + ";frames 70");
+        Assert.True(Sim.Quad.transform.position.x > 6, "hit in the first 2 s after the reload");
+        Assert.DoesNotContain("Broken", screen);
     }
 
     [Fact]

@@ -72,6 +72,12 @@ public class GameRuleTests
             player.Do("frames 1");
         }
         Assert.Contains("Challenge_Text: Loop 2 Complete", Player.Show());
+        foreach (float roll in new float[] { 120, 190, 250, 300, 10 })
+        {
+            Sim.Quad.transform.rotation = Quaternion.Euler(0, 0, roll);
+            player.Do("frames 1");
+        }
+        Assert.Contains("Challenge_Text: Loop 3 Complete", Player.Show());
         Sim.Place(new Vector3(0, 32, 0));
         string failed = player.Do("frames 1");
         Assert.Contains("Challenge_Text: Crossed Height 100 ft .. Challenge Failed", failed);

@@ -35,7 +35,9 @@ public class ScreenJobTests
     [Fact]
     public void Controller_mapping_moves_the_slider_and_saves_the_mapping()
     {
-        var player = Sim.Start(9);
+        var player = Sim.Start(1, "Right_Horizontal_Joy=3");
+        player.Do("frames 1;ui Settings_Screen Total_Thrust 0.2;ui Settings_Screen controller_mapping_button;frames 1");
+        Assert.Equal(0.2f, PlayerPrefs.GetFloat("Thrust_Multiplier"));
         string screen = player.Do("frames 1;axis Third_Axis 0.5;frames 1");
         Assert.Contains("Axis_3 value 0.5", screen);
         player.Do("ui Input_Mapping axis_button_press_3;ui Input_Mapping map_LHI;frames 1");
@@ -45,6 +47,7 @@ public class ScreenJobTests
         Assert.Equal(3, PlayerPrefs.GetInt("Left_Horizontal_Joy"));
         Assert.Equal(-1, PlayerPrefs.GetInt("Left_Horizontal_Joy_Inv"));
         Assert.Equal(1, Application.loadedLevel);
+        Assert.Contains("Axis_Label_3: Left / Hor. / Inv.\n", player.Do("frames 1;ui Settings_Screen controller_mapping_button;frames 2"));
     }
 
     [Fact]

@@ -16,7 +16,7 @@ public class ScreenRuleTests
         Assert.Contains("Axis_Label_9: Un-Assigned\n", screen);
         player.Do("ui Input_Mapping back_button;frames 1");
         Assert.Equal(8, PlayerPrefs.GetInt("Right_Vertical_Joy"));
-        Assert.False(PlayerPrefs.HasKey("Right_Horizontal_Joy"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Right_Horizontal_Joy"));
         player = Sim.Start(9);
         screen = player.Do("frames 1;ui Input_Mapping defaultSliders;frames 1");
         Assert.Contains("Axis_Label_1: Left / Hor.\n", screen);

@@ -66,5 +66,8 @@ public class ViewJobTests
         Vector3 walked = Sim.Get<Transform>("Human").position - start;
         Assert.True(walked.x > 0.5f && System.Math.Abs(walked.z) < 0.01f && walked.y == 0, "walked " + walked);
         Assert.Equal(start.y + 1, Sim.Quad.controller_location.position.y);
+        player = Sim.Start(0, "Camera=1");
+        player.Do("frames 2;tap Acc_On;frames 2");
+        Assert.False(Sim.Get<Move_Human_Cam>("Human").acc_move);
     }
 }

@@ -36,6 +36,7 @@ namespace UnityEngine
             pendingLevel = null;
             int number;
             Application.loadedLevel = int.TryParse(level, out number) ? number : -1;
+            Time.levelLoadTime = Time.time;
             build(level);
         }
 
@@ -126,6 +127,8 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
+        internal static float levelLoadTime;
+        public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
         public static float deltaTime { get { return 0.02f; } }
     }
 
