@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -45,7 +44,7 @@ public class Altitude_Display : MonoBehaviour
 	public virtual void  Update ()
 	{
 	    // "f0" rounds to whole units. For example, 10 m shows "33 Ft.".
-	    this.guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition((quad_altitude.position.y * units_distance_m).ToString("f0"), " "), units_distance);
+	    this.guiText.text = (quad_altitude.position.y * units_distance_m).ToString("f0") + " " + units_distance;
 	}
 	
 	public virtual void  Main ()

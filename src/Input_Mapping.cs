@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang;
 [System.Serializable]
 public class Input_Mapping : MonoBehaviour {
 	public GUISkin customSkin_lowres;

@@ -1,13 +1,5 @@
-// Stand-in for the two helpers of the UnityScript/Boo runtime (Boo.Lang, UnityScript.Lang) that the
-// converted scripts call; that runtime is not served by NuGet.
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        public static string op_Addition(string left, string right) { return left + right; }
-    }
-}
-
+// Stand-in for the helper of the UnityScript runtime (UnityScript.Lang) that the converted scripts
+// call; that runtime is not served by NuGet.
 namespace UnityScript.Lang
 {
     public static class UnityBuiltins
