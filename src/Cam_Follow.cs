@@ -13,14 +13,12 @@ public class Cam_Follow : MonoBehaviour
 	/// </summary>
 	public virtual void  Start ()
 	{
-        float yy = this.transform.position.y + follow_height;
-	    Vector3 v = this.transform.position;
-	    v.y = yy;
-	    this.transform.position = v;
-        float zz = this.transform.position.z - follow_distance;
-	    Vector3 v2 = this.transform.position;
-	    v2.z = zz;
-	    this.transform.position = v2;
+	    Vector3 position = this.transform.position;
+	    position.y += follow_height;
+	    this.transform.position = position;
+	    position = this.transform.position;
+	    position.z -= follow_distance;
+	    this.transform.position = position;
 	}
 	
 	public virtual void  Update ()

@@ -16,37 +16,30 @@ public class Cam_follow_Parent : MonoBehaviour
 	
 	public virtual void  LateUpdate ()
 	{
-	    float yy = this.transform.eulerAngles.y;
-	    float yy2 = follow_Object.eulerAngles.y;
-	    
-	    Quaternion rotation;
+	    float yaw = this.transform.eulerAngles.y;
+	    float follow_yaw = follow_Object.eulerAngles.y;
 	    
 	    // Position is copied exactly each frame. Only yaw is smoothed.
-	    float px = follow_Object.transform.position.x;
-	    Vector3 p1 = transform.position;
-	    p1.x = px;
-	    transform.position = p1;
+	    Vector3 position = transform.position;
+	    position.x = follow_Object.transform.position.x;
+	    transform.position = position;
 	    
-	    float py = follow_Object.transform.position.y;
-	    Vector3 p2 = transform.position;
-	    p2.y = py;
-	    transform.position = p2;
+	    position = transform.position;
+	    position.y = follow_Object.transform.position.y;
+	    transform.position = position;
 	    
-	    float pz = follow_Object.transform.position.z;
-	    Vector3 p3 = transform.position;
-	    p3.z = pz;
-	    transform.position = p3;
+	    position = transform.position;
+	    position.z = follow_Object.transform.position.z;
+	    transform.position = position;
 	    
 	    // LerpAngle takes the short way across 360. With damping 3 at 60 fps, 0.05 of the
 	    // remaining gap closes per frame.
-	    yy = Mathf.LerpAngle(yy, yy2, rotationDamping * Time.deltaTime);
+	    yaw = Mathf.LerpAngle(yaw, follow_yaw, rotationDamping * Time.deltaTime);
 	    
-	    rotation = Quaternion.Euler(0, yy, 0);
-	    float yy3 = yy;
 	    // Only y changes. The camera keeps its own x and z tilt.
-	    Vector3 v = transform.eulerAngles;
-	    v.y =  yy3 ;
-	    transform.eulerAngles = v;
+	    Vector3 angles = transform.eulerAngles;
+	    angles.y = yaw;
+	    transform.eulerAngles = angles;
 	}
 	
 	public virtual void  Main ()

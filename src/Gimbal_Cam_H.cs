@@ -15,10 +15,8 @@ public class Gimbal_Cam_H : MonoBehaviour
         if (!(Quadcopter.transform.localEulerAngles.z > 305)) {
             if (Quadcopter.transform.localEulerAngles.z >= 55f) return;
         }
-		float ahalf1 = -Quadcopter.transform.localEulerAngles.z;
-        Vector3 ahalf2 = transform.localEulerAngles;
-        float ahalf2x;
-        ahalf2.x = ahalf2x = ahalf1;
-        transform.localEulerAngles = ahalf2;			
+        Vector3 angles = transform.localEulerAngles;
+        angles.x = -Quadcopter.transform.localEulerAngles.z;
+        transform.localEulerAngles = angles;
 	}
 }
