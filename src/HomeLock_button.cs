@@ -28,93 +28,57 @@ public class HomeLock_button : MonoBehaviour
 	public void LateUpdate (){
         // Sizes come from screen width alone and are reapplied every frame. At 1920 wide each
         // texture is 256 by 75 pixels.
-        float hubb = Screen.width/7.5f;
-        Rect xx = guiTexture.pixelInset;
-        float hubbx;
-        xx.width = hubbx = hubb;
-        guiTexture.pixelInset = xx;
+        Rect inset = guiTexture.pixelInset;
+        inset.width = Screen.width/7.5f;
+        inset.height = Screen.width/25.6f;
+        guiTexture.pixelInset = inset;
 
-        float hubby = Screen.width/25.6f;
-        Rect yy = guiTexture.pixelInset;
-        float hubbhigh;
-        yy.height = hubbhigh = hubby;
-        guiTexture.pixelInset = yy;
-
-        float xx2 = Screen.width/7.5f;
-        Rect zx = butt_off.guiTexture.pixelInset;
-        float hubbx2;
-        zx.width = hubbx2 = xx2;
-        butt_off.guiTexture.pixelInset = zx;
-
-        float yy2 = Screen.width/25.6f;
-        Rect zy = butt_off.guiTexture.pixelInset;
-        float hubbhigh2;
-        zy.height = hubbhigh2 = yy2;
-        butt_off.guiTexture.pixelInset = zy;
+        Rect off_inset = butt_off.guiTexture.pixelInset;
+        off_inset.width = Screen.width/7.5f;
+        off_inset.height = Screen.width/25.6f;
+        butt_off.guiTexture.pixelInset = off_inset;
 
         // Must follow the resize because it reads the new height. The 2.5 factor puts this button
         // 1.25 heights below the course-lock button. At 1920x1080 this is 216 + 187.5, truncated
         // to 403, so y = 677.
         height_pos = (int)(Screen.height/5f + guiTexture.pixelInset.height*2.5f);
 		
-		float shubbx;
-		int shubby;
-        Rect ss = guiTexture.pixelInset;
-        shubbx = Screen.width - (guiTexture.pixelInset.width+20);
-        ss.x = shubbx;
-        guiTexture.pixelInset = ss;
-        Rect aa = guiTexture.pixelInset;
-        shubby = Screen.height - height_pos;
-        aa.y = shubby;
-        guiTexture.pixelInset = aa;
-		
-        float shubbx2;
-        int shubby2;
-        Rect ss2 = butt_off.guiTexture.pixelInset;
-        shubbx2 = Screen.width - (guiTexture.pixelInset.width+20);
-        ss2.x = shubbx2;
-        butt_off.guiTexture.pixelInset = ss2;
-        Rect aa2 = butt_off.guiTexture.pixelInset;
-        shubby2 = Screen.height - height_pos;
-        aa2.y = shubby2;
-        butt_off.guiTexture.pixelInset = aa2;
+        inset = guiTexture.pixelInset;
+        inset.x = Screen.width - (guiTexture.pixelInset.width+20);
+        inset.y = Screen.height - height_pos;
+        guiTexture.pixelInset = inset;
+
+        off_inset = butt_off.guiTexture.pixelInset;
+        off_inset.x = Screen.width - (guiTexture.pixelInset.width+20);
+        off_inset.y = Screen.height - height_pos;
+        butt_off.guiTexture.pixelInset = off_inset;
 	}
 	public void Update (){
 //-------------------------- Buttons Coloring ----------------------------------    
 		if (Quadcopter.GetComponent<Quad_Dynamics_independent_propeller>().sm_mode == 3){
-            float dtree = 0.5f;
-            Color stree = guiTexture.color;
-            float dtreea;
-            stree.a = dtreea = dtree;
-            guiTexture.color = stree;
+            Color color = guiTexture.color;
+            color.a = 0.5f;
+            guiTexture.color = color;
 
-            int dtree2 = 0;
-            Color stree2 = butt_off.guiTexture.color;
-            float dtree2a;
-            stree2.a = dtree2a = dtree2;
-            butt_off.guiTexture.color = stree2;
+            Color off_color = butt_off.guiTexture.color;
+            off_color.a = 0;
+            butt_off.guiTexture.color = off_color;
 		}
 		else{
-            int dtree2 = 0;
-            Color stree2 = guiTexture.color;
-            float dtree2a;
-            stree2.a = dtree2a = dtree2;
-            guiTexture.color = stree2;
+            Color color = guiTexture.color;
+            color.a = 0;
+            guiTexture.color = color;
 
-            float dtree = 0.5f;
-            Color stree = butt_off.guiTexture.color;
-            float dtreea;
-            stree.a = dtreea = dtree;
-            butt_off.guiTexture.color = stree;
+            Color off_color = butt_off.guiTexture.color;
+            off_color.a = 0.5f;
+            butt_off.guiTexture.color = off_color;
 		}	
 
         // Comes after the mode coloring so that the 0.2 dim overrides it for non-subscribers.
         if (adv_set_enabled != "Subscribed" && adv_set_enabled != "Purchase Success") {
-            float dtree2 = 0.2f;
-            Color stree2 = butt_off.guiTexture.color;
-            float dtree2a;
-            stree2.a = dtree2a = dtree2;
-            butt_off.guiTexture.color = stree2;
+            Color off_color = butt_off.guiTexture.color;
+            off_color.a = 0.2f;
+            butt_off.guiTexture.color = off_color;
         }
 //-------------------------- Buttons Control Inputs ---------------------------- 		
 		if (Input.touchCount > 0)

@@ -32,59 +32,27 @@ public class Smart_button : MonoBehaviour
     {
         // Sizes follow the screen width every frame: width 1920 gives 256 by 75 pixels for both
         // textures.
-        float x2 = Screen.width / 7.5f;
-        {
-        	var temp70 = GetComponent<GUITexture>().pixelInset;
-        	temp70.width = x2;
-        	GetComponent<GUITexture>().pixelInset = temp70;
-        }
-        float x = Screen.width / 25.6f;
-        {
-        	var temp71 = GetComponent<GUITexture>().pixelInset;
-        	temp71.height = x;
-        	GetComponent<GUITexture>().pixelInset = temp71;
-        }
-        float x4 = Screen.width / 7.5f;
-        {
-        	var temp72 = butt_off.GetComponent<GUITexture>().pixelInset;
-        	temp72.width = x4;
-        	butt_off.GetComponent<GUITexture>().pixelInset = temp72;
-        }
-        float x3 = Screen.width / 25.6f;
-        {
-        	var temp73 = butt_off.GetComponent<GUITexture>().pixelInset;
-        	temp73.height = x3;
-        	butt_off.GetComponent<GUITexture>().pixelInset = temp73;
-        }
+        Rect inset = GetComponent<GUITexture>().pixelInset;
+        inset.width = Screen.width / 7.5f;
+        inset.height = Screen.width / 25.6f;
+        GetComponent<GUITexture>().pixelInset = inset;
+        Rect off_inset = butt_off.GetComponent<GUITexture>().pixelInset;
+        off_inset.width = Screen.width / 7.5f;
+        off_inset.height = Screen.width / 25.6f;
+        butt_off.GetComponent<GUITexture>().pixelInset = off_inset;
         // This must come after the height assignment above, because it reads that height: height
         // 1080 with a 75-pixel texture gives 216 - 93.75, truncated to 122, so y is 958.
         height_pos = (int) (Screen.height / 5f + GetComponent<GUITexture>().pixelInset.height * -1.25f);
-        float x6 = Screen.width - (GetComponent<GUITexture>().pixelInset.width + 20);
-        {
-        	var temp74 = GetComponent<GUITexture>().pixelInset;
-        	temp74.x = x6;
-        	GetComponent<GUITexture>().pixelInset = temp74;
-        }
-        int x5 = Screen.height - height_pos;
-        {
-        	var temp75 = GetComponent<GUITexture>().pixelInset;
-        	temp75.y = x5;
-        	GetComponent<GUITexture>().pixelInset = temp75;
-        }
+        inset = GetComponent<GUITexture>().pixelInset;
+        inset.x = Screen.width - (GetComponent<GUITexture>().pixelInset.width + 20);
+        inset.y = Screen.height - height_pos;
+        GetComponent<GUITexture>().pixelInset = inset;
         // This uses this texture's width, which equals butt_off's because both get the same size
         // above.
-        float x8 = Screen.width - (GetComponent<GUITexture>().pixelInset.width + 20);
-        {
-        	var temp76 = butt_off.GetComponent<GUITexture>().pixelInset;
-        	temp76.x = x8;
-        	butt_off.GetComponent<GUITexture>().pixelInset = temp76;
-        }
-        int x7 = Screen.height - height_pos;
-        {
-        	var temp77 = butt_off.GetComponent<GUITexture>().pixelInset;
-        	temp77.y = x7;
-        	butt_off.GetComponent<GUITexture>().pixelInset = temp77;
-        }
+        off_inset = butt_off.GetComponent<GUITexture>().pixelInset;
+        off_inset.x = Screen.width - (GetComponent<GUITexture>().pixelInset.width + 20);
+        off_inset.y = Screen.height - height_pos;
+        butt_off.GetComponent<GUITexture>().pixelInset = off_inset;
     }
 
     public virtual void Update()
@@ -93,18 +61,12 @@ public class Smart_button : MonoBehaviour
         // or off state.
         if (!((Quad_Dynamics_independent_propeller) Quad.GetComponent(typeof(Quad_Dynamics_independent_propeller))).smart_mode)
         {
-            int x = 0;
-            {
-            	var temp78 = GetComponent<GUITexture>().color;
-            	temp78.a = x;
-            	GetComponent<GUITexture>().color = temp78;
-            }
-            float x2 = 0.5f;
-            {
-            	var temp79 = butt_off.GetComponent<GUITexture>().color;
-            	temp79.a = x2;
-            	butt_off.GetComponent<GUITexture>().color = temp79;
-            }
+            Color color = GetComponent<GUITexture>().color;
+            color.a = 0;
+            GetComponent<GUITexture>().color = color;
+            Color off_color = butt_off.GetComponent<GUITexture>().color;
+            off_color.a = 0.5f;
+            butt_off.GetComponent<GUITexture>().color = off_color;
             if (flying_mode < 2)
             {
                 Alt_Hold_button_ON.gameObject.SetActive(true);
@@ -124,18 +86,12 @@ public class Smart_button : MonoBehaviour
         }
         else
         {
-            float x3 = 0.5f;
-            {
-            	var temp80 = GetComponent<GUITexture>().color;
-            	temp80.a = x3;
-            	GetComponent<GUITexture>().color = temp80;
-            }
-            int x4 = 0;
-            {
-            	var temp81 = butt_off.GetComponent<GUITexture>().color;
-            	temp81.a = x4;
-            	butt_off.GetComponent<GUITexture>().color = temp81;
-            }
+            Color color = GetComponent<GUITexture>().color;
+            color.a = 0.5f;
+            GetComponent<GUITexture>().color = color;
+            Color off_color = butt_off.GetComponent<GUITexture>().color;
+            off_color.a = 0;
+            butt_off.GetComponent<GUITexture>().color = off_color;
             ((Quad_Dynamics_independent_propeller) Quad.GetComponent(typeof(Quad_Dynamics_independent_propeller))).altitude_hold = false;
             // Altitude hold is forced off just above, and its buttons are hidden while smart mode
             // is on. The lock and hold buttons show instead.
