@@ -25,24 +25,16 @@ public class Challenges_button : MonoBehaviour
      public virtual void LateUpdate()
      {
          // Size follows screen width: at 1920 px wide the button is 256 by 75 px.
-         var w = Screen.width / 7.5f;
-		 var newSize19 = guiTexture.pixelInset;
-		 newSize19.width = w;
-		 guiTexture.pixelInset = newSize19;
-		 var h = Screen.width / 25.6f;
-		var newSize20 = guiTexture.pixelInset;
-		newSize20.height = h;
-		guiTexture.pixelInset = newSize20;
+         var inset = guiTexture.pixelInset;
+         inset.width = Screen.width / 7.5f;
+         inset.height = Screen.width / 25.6f;
+         guiTexture.pixelInset = inset;
         // Negative 0.625 of the height, so the y set below sits above mid-screen by that amount.
         height_pos = (int)(guiTexture.pixelInset.height * -0.625f);
-         var left = 20;
-		 var newSize25 = guiTexture.pixelInset;
-		 newSize25.x = left;
-         guiTexture.pixelInset = newSize25;
-        var pos = (Screen.height) * 0.5f - height_pos;
-		 var newSize22 = guiTexture.pixelInset;
-		 newSize22.y = pos;
-		 guiTexture.pixelInset = newSize22;
+         inset = guiTexture.pixelInset;
+         inset.x = 20;
+         inset.y = Screen.height * 0.5f - height_pos;
+         guiTexture.pixelInset = inset;
      }	
 
     public virtual void Update()

@@ -12,18 +12,10 @@ public class Slider_position : MonoBehaviour
 
     public virtual void Start()
     {
-        float x2 = (Screen.width / 2) - GetComponent<GUITexture>().pixelInset.width / 2;
-        {
-        	var temp55 = GetComponent<GUITexture>().pixelInset;
-        	temp55.x = x2;
-        	GetComponent<GUITexture>().pixelInset = temp55;
-        }
-        float x = Screen.height / 8 * line - GetComponent<GUITexture>().pixelInset.height / 2;
-        {
-        	var temp56 = GetComponent<GUITexture>().pixelInset;
-        	temp56.y = x;
-        	GetComponent<GUITexture>().pixelInset = temp56;
-        }
+        Rect inset = GetComponent<GUITexture>().pixelInset;
+        inset.x = (Screen.width / 2) - GetComponent<GUITexture>().pixelInset.width / 2;
+        inset.y = Screen.height / 8 * line - GetComponent<GUITexture>().pixelInset.height / 2;
+        GetComponent<GUITexture>().pixelInset = inset;
     }
 
     public virtual void Update()

@@ -30,11 +30,9 @@ public class Slider_slide : MonoBehaviour
                     // the track. Subtracting center_offset turns that center into the knob's left
                     // edge.
                     float x = Mathf.Clamp(vector.x - center_offset, GetComponent<GUITexture>().pixelInset.x + 20 - center_offset, GetComponent<GUITexture>().pixelInset.x + GetComponent<GUITexture>().pixelInset.width - 20 - center_offset);
-                    {
-                    	var temp57 = slider_button.GetComponent<GUITexture>().pixelInset;
-                    	temp57.x = x;
-                    	slider_button.GetComponent<GUITexture>().pixelInset = temp57;
-                    }
+                    Rect button_inset = slider_button.GetComponent<GUITexture>().pixelInset;
+                    button_inset.x = x;
+                    slider_button.GetComponent<GUITexture>().pixelInset = button_inset;
                 }
             }
         }
