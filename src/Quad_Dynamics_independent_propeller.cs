@@ -534,12 +534,11 @@ public class Quad_Dynamics_independent_propeller : MonoBehaviour {
 	
 			
 			
-			float yy = this.transform.position.y;
-			Vector3 zz = GPS_pos.position;
+			Vector3 gps_position = GPS_pos.position;
 			// Giving GPS_pos the drone's own height makes GPS_pos_dist a purely horizontal
 			// distance.
-			zz.y = yy;
-			GPS_pos.position = zz;
+			gps_position.y = this.transform.position.y;
+			GPS_pos.position = gps_position;
 			GPS_pos_dist = Vector3.Distance (this.transform.position, GPS_pos.position);
 			
 			if (GPS_mode == true) {
@@ -550,28 +549,24 @@ public class Quad_Dynamics_independent_propeller : MonoBehaviour {
 				if (joy_in_pitch == 0 && joy_in_roll == 0 && sm_mode != 4) {
 					
 					if (once == true) {
-						float xx = this.transform.position.x;
-						Vector3 yy2 = GPS_pos.position;
-						yy2.x = xx;
-						GPS_pos.position = yy2;
-						float zz2 = this.transform.position.z;
-						Vector3 yy3 = GPS_pos.position;
-						yy3.z = zz2;
-						GPS_pos.position = yy3;
+						gps_position = GPS_pos.position;
+						gps_position.x = this.transform.position.x;
+						GPS_pos.position = gps_position;
+						gps_position = GPS_pos.position;
+						gps_position.z = this.transform.position.z;
+						GPS_pos.position = gps_position;
 						old_time = Time.time;
 						once =false;
 					
 					}
 					if (once_2 == true){
 						if(Time.time >old_time+2.0f|| this.rigidbody.velocity.magnitude < 0.5f) {
-							float xx = this.transform.position.x;
-							Vector3 yy4 = GPS_pos.position;
-							yy4.x = xx;
-							GPS_pos.position = yy4;
-							float zz2 = this.transform.position.z;
-							Vector3 yy5 = GPS_pos.position;
-							yy5.z = zz2;
-							GPS_pos.position = yy5;
+							gps_position = GPS_pos.position;
+							gps_position.x = this.transform.position.x;
+							GPS_pos.position = gps_position;
+							gps_position = GPS_pos.position;
+							gps_position.z = this.transform.position.z;
+							GPS_pos.position = gps_position;
 							
 							old_time = Time.time;
 							once_2 = false;
@@ -637,14 +632,12 @@ public class Quad_Dynamics_independent_propeller : MonoBehaviour {
 						angle_move_cal = 180;
 						return_home_angle = home_point.eulerAngles.y;
 						angle_move = yaw+angle_move_cal - return_home_angle;
-						float xx = home_point_hor.position.x;
-						Vector3 yy4 = GPS_pos.position;
-						yy4.x = xx;
-						GPS_pos.position = yy4;
-						float zz2 = home_point_hor.position.z;
-						Vector3 yy5 = GPS_pos.position;
-						yy5.z = zz2;
-						GPS_pos.position = yy5;
+						gps_position = GPS_pos.position;
+						gps_position.x = home_point_hor.position.x;
+						GPS_pos.position = gps_position;
+						gps_position = GPS_pos.position;
+						gps_position.z = home_point_hor.position.z;
+						GPS_pos.position = gps_position;
 						home_distance_hor = Vector3.Distance(this.transform.position, GPS_pos.position);
 						// The pull toward home is 0.3 per unit of horizontal distance, capped at
 						// 0.8, so it is at full strength beyond about 2.7 units.
@@ -972,36 +965,30 @@ public class Quad_Dynamics_independent_propeller : MonoBehaviour {
 		if(range >100 && cam_human.gameObject.activeSelf == false) {
 			// Mountain scale grows by 0.5 per 100 units beyond 100: scale 1 at 100 and 3 at 500.
 			// When the human camera is active, scale stays at 1.
-			float MTX =range*0.01f*0.5f+0.5f;
-			Vector3 MT1 = mountains.transform.localScale;
-			MT1.x = MTX;
-			mountains.transform.localScale = MT1;
+			Vector3 scale = mountains.transform.localScale;
+			scale.x = range*0.01f*0.5f+0.5f;
+			mountains.transform.localScale = scale;
 			
-			float MTY =range*0.01f*0.5f+0.5f;
-			Vector3 MT2 = mountains.transform.localScale;
-			MT2.y = MTY;
-			mountains.transform.localScale = MT2;
+			scale = mountains.transform.localScale;
+			scale.y = range*0.01f*0.5f+0.5f;
+			mountains.transform.localScale = scale;
 			
-			float MTZ =range*0.01f*0.5f+0.5f;
-			Vector3 MT3 = mountains.transform.localScale;
-			MT3.z = MTZ;
-			mountains.transform.localScale = MT3;
+			scale = mountains.transform.localScale;
+			scale.z = range*0.01f*0.5f+0.5f;
+			mountains.transform.localScale = scale;
 		}
 		else {
-			int MTXX = 1;
-			Vector3 MT1X = mountains.transform.localScale;
-			MT1X.x = MTXX;
-			mountains.transform.localScale = MT1X;
+			Vector3 scale = mountains.transform.localScale;
+			scale.x = 1;
+			mountains.transform.localScale = scale;
 			
-			int MTYY = 1;
-			Vector3 MT2X = mountains.transform.localScale;
-			MT2X.y = MTYY;
-			mountains.transform.localScale = MT2X;
+			scale = mountains.transform.localScale;
+			scale.y = 1;
+			mountains.transform.localScale = scale;
 			
-			int MTZZ = 1;
-			Vector3 MT3X = mountains.transform.localScale;
-			MT3X.z = MTZZ;
-			mountains.transform.localScale = MT3X;
+			scale = mountains.transform.localScale;
+			scale.z = 1;
+			mountains.transform.localScale = scale;
 			
 		}
 		
