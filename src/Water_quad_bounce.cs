@@ -46,18 +46,16 @@ public class Water_quad_bounce : MonoBehaviour
                 ((Camera_GUI_Change_button) Camera_selected.GetComponent(typeof (Camera_GUI_Change_button))).cam_sel !=
                 2)
             {
-                var num = 1;
-                var temp = water_ocean.localScale;
-                temp.y = num;
-                water_ocean.localScale = temp;
+                var scale = water_ocean.localScale;
+                scale.y = 1;
+                water_ocean.localScale = scale;
             }
             else
             {
                 // A negative Y scale turns the water surface over so it can be seen from below.
-                var num = -1;
-                var temp = water_ocean.localScale;
-                temp.y = num;
-                water_ocean.localScale = temp;
+                var scale = water_ocean.localScale;
+                scale.y = -1;
+                water_ocean.localScale = scale;
             }
         }
 
@@ -69,17 +67,15 @@ public class Water_quad_bounce : MonoBehaviour
         if (rigidbody.transform.position.y >= -1.15f ||
             ((Camera_GUI_Change_button) Camera_selected.GetComponent(typeof (Camera_GUI_Change_button))).cam_sel != 2)
         {
-            var num = 1;
-            var temp = water_ocean.localScale;
-            temp.y = num;
-            water_ocean.localScale = temp;
+            var scale = water_ocean.localScale;
+            scale.y = 1;
+            water_ocean.localScale = scale;
         }
         else
         {
-            var num = -1;
-            var temp = water_ocean.localScale;
-            temp.y = num;
-            water_ocean.localScale = temp;
+            var scale = water_ocean.localScale;
+            scale.y = -1;
+            water_ocean.localScale = scale;
         }
     }
 }
