@@ -16,94 +16,44 @@ public class Camera_Gimbal_Location : MonoBehaviour
         {
             // Positions are local, in the parent's space, so the mount follows the quadcopter
             // body.
-            var xValue = 0.0f;
-            var xTransform = transform;
             // localPosition is a struct copy, so each axis is changed on the copy and assigned
             // back; setting the field directly would not compile.
-            var xPosition = xTransform.localPosition;
-            xPosition.x = xValue;
-            xTransform.localPosition = xPosition;
-            var yValue = 0.1341f;
-            var yTransform = transform;
-            var yPosition = yTransform.localPosition;
-            yPosition.y = yValue;
-            yTransform.localPosition = yPosition;
-            var zValue = 0.1152f;
-            var zTransform = transform;
-            var zPosition = zTransform.localPosition;
-            zPosition.z = zValue;
-            zTransform.localPosition = zPosition;
+            var position = transform.localPosition;
+            position.x = 0.0f;
+            position.y = 0.1341f;
+            position.z = 0.1152f;
+            transform.localPosition = position;
         }
         // Only this model recolours the mount: material 0 becomes light grey (0.9) and material 1
         // mid grey (0.5).
         if (PlayerPrefs.GetInt("Quad") == 1)
         {
-            var xValue = 0.0f;
-            var xTransform = transform;
-            var xPosition = xTransform.localPosition;
-            xPosition.x = xValue;
-            xTransform.localPosition = xPosition;
-            var yValue = 0.1183f;
-            var yTransform = transform;
-            var yPosition = yTransform.localPosition;
-            yPosition.y = yValue;
-            yTransform.localPosition = yPosition;
-            var zValue = 0.051f;
-            var zTransform = transform;
-            var zPosition = zTransform.localPosition;
-            zPosition.z = zValue;
-            zTransform.localPosition = zPosition;
-            var firstRedValue = 0.9f;
-            var firstRedRenderer = transform.renderer;
+            var position = transform.localPosition;
+            position.x = 0.0f;
+            position.y = 0.1183f;
+            position.z = 0.051f;
+            transform.localPosition = position;
             // materials returns per-renderer material instances, so recolouring here changes only
             // this mount, not other objects sharing the asset material; it assumes the renderer
             // has at least two materials.
-            var firstRedColor = firstRedRenderer.materials[0].color;
-            firstRedColor.r = firstRedValue;
-            firstRedRenderer.materials[0].color = firstRedColor;
-            var firstGreenValue = 0.9f;
-            var firstGreenRenderer = transform.renderer;
-            var firstGreenColor = firstGreenRenderer.materials[0].color;
-            firstGreenColor.g = firstGreenValue;
-            firstGreenRenderer.materials[0].color = firstGreenColor;
-            var firstBlueValue = 0.9f;
-            var firstBlueRenderer = transform.renderer;
-            var firstBlueColor = firstBlueRenderer.materials[0].color;
-            firstBlueColor.b = firstBlueValue;
-            firstBlueRenderer.materials[0].color = firstBlueColor;
-            var secondRedValue = 0.5f;
-            var secondRedRenderer = transform.renderer;
-            var secondRedColor = secondRedRenderer.materials[1].color;
-            secondRedColor.r = secondRedValue;
-            secondRedRenderer.materials[1].color = secondRedColor;
-            var secondGreenValue = 0.5f;
-            var secondGreenRenderer = transform.renderer;
-            var secondGreenColor = secondGreenRenderer.materials[1].color;
-            secondGreenColor.g = secondGreenValue;
-            secondGreenRenderer.materials[1].color = secondGreenColor;
-            var secondBlueValue = 0.5f;
-            var secondBlueRenderer = transform.renderer;
-            var secondBlueColor = secondBlueRenderer.materials[1].color;
-            secondBlueColor.b = secondBlueValue;
-            secondBlueRenderer.materials[1].color = secondBlueColor;
+            var firstColor = transform.renderer.materials[0].color;
+            firstColor.r = 0.9f;
+            firstColor.g = 0.9f;
+            firstColor.b = 0.9f;
+            transform.renderer.materials[0].color = firstColor;
+            var secondColor = transform.renderer.materials[1].color;
+            secondColor.r = 0.5f;
+            secondColor.g = 0.5f;
+            secondColor.b = 0.5f;
+            transform.renderer.materials[1].color = secondColor;
         }
         if (PlayerPrefs.GetInt("Quad") == 2)
         {
-            var xValue = 0.0f;
-            var xTransform = transform;
-            var xPosition = xTransform.localPosition;
-            xPosition.x = xValue;
-            xTransform.localPosition = xPosition;
-            var yValue = 0.123f;
-            var yTransform = transform;
-            var yPosition = yTransform.localPosition;
-            yPosition.y = yValue;
-            yTransform.localPosition = yPosition;
-            var zValue = 0.052f;
-            var zTransform = transform;
-            var zPosition = zTransform.localPosition;
-            zPosition.z = zValue;
-            zTransform.localPosition = zPosition;
+            var position = transform.localPosition;
+            position.x = 0.0f;
+            position.y = 0.123f;
+            position.z = 0.052f;
+            transform.localPosition = position;
         }
     }
 
