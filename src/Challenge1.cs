@@ -232,7 +232,7 @@ public class Challenge1 : MonoBehaviour
 
     public virtual void challenge_2()
     {
-        var collision_check = true; ;
+        var collision_check = true;
         // Unlike challenge 1, the clock starts on throttle above 5% alone, even while still on the
         // ground.
         if ((check_once_s == false) && (quads.GetComponent<Quad_Dynamics_independent_propeller>().in_throttle > (5 / 100.0f)))
@@ -275,7 +275,7 @@ public class Challenge1 : MonoBehaviour
 
     public virtual void challenge_3()
     {
-        var collision_check = true; ;
+        var collision_check = true;
         // code for waitting until the game starts
         if ((check_once_s == false) && (quads.GetComponent<Quad_Dynamics_independent_propeller>().in_throttle > (5 / 100.0f)))
         {
@@ -465,9 +465,6 @@ public class Challenge1 : MonoBehaviour
     /// </summary>
     public virtual void detectLoop()
     {
-        // Set but never read.
-        var val = false;
-
         // roll 0 to transition
         if (quads.eulerAngles.z > 90)
         {
