@@ -56,10 +56,9 @@ public class Acc_button : MonoBehaviour
 	    // mid-screen.
 	    height_pos = (int)(this.guiTexture.pixelInset.height * 0.625f);
 	    
-	    int yy0 = 20;
 	    
 	    Rect rect5 = this.guiTexture.pixelInset;
-	    rect5.x =  yy0 ;
+	    rect5.x = 20;
 	   
 	    this.guiTexture.pixelInset = rect5;
 	   
@@ -70,10 +69,9 @@ public class Acc_button : MonoBehaviour
 	   
 	    this.guiTexture.pixelInset = rect6;
 	    
-	    int yy1 = 20;
 	    
 	    Rect rect7 = butt_off.guiTexture.pixelInset;
-	    rect7.x =  yy1 ;
+	    rect7.x = 20;
 	   
 	    butt_off.guiTexture.pixelInset = rect7;
 	   
@@ -104,27 +102,23 @@ public class Acc_button : MonoBehaviour
 	    // one look.
 	    if (!((Move_Human_Cam) Cam_human_cont.GetComponent(typeof(Move_Human_Cam))).acc_move)
 	    {
-	        int h = 0;
 	        Color c = this.guiTexture.color;
-	        c.a =  h ;
+	        c.a = 0;
 	        this.guiTexture.color = c;
 	        
-	        float t = 0.5f;
 	        Color c2 = butt_off.guiTexture.color;
-	        c2.a =  t ;
+	        c2.a = 0.5f;
 	        butt_off.guiTexture.color = c2;
 	    }
 	    
 	    if (((Move_Human_Cam) Cam_human_cont.GetComponent(typeof(Move_Human_Cam))).acc_move)
 	    {
-	        float h = 0.5f;
 	        Color c = this.guiTexture.color;
-	        c.a =  h ;
+	        c.a = 0.5f;
 	        this.guiTexture.color = c;
 	        
-	        int t = 0;
 	        Color c2 = butt_off.guiTexture.color;
-	        c2.a =  t ;
+	        c2.a = 0;
 	        butt_off.guiTexture.color = c2;
 	    }
 	    if (Input.touchCount > 0)

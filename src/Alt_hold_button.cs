@@ -58,10 +58,9 @@ public class Alt_hold_button : MonoBehaviour
 	    height_pos = (int)((Screen.height / 5f) + (this.guiTexture.pixelInset.height * 1.25f));
 	    
 	    // Right-aligned with a 20 px margin. For 1280 wide this is 1280 - 190.67, about 1089.3.
-	    float yy0 = Screen.width - (this.guiTexture.pixelInset.width + 20);
 	    
 	    Rect rect0 = this.guiTexture.pixelInset;
-	    rect0.x =  yy0 ;
+	    rect0.x = Screen.width - (this.guiTexture.pixelInset.width + 20);
 	   
 	    this.guiTexture.pixelInset = rect0;
 	   
@@ -74,10 +73,9 @@ public class Alt_hold_button : MonoBehaviour
 	    
 	    // Uses this texture's width, which equals butt_off's because both were set from the same
 	    // value above.
-	    float yy1 = Screen.width - (this.guiTexture.pixelInset.width + 20);
 	    
 	    Rect rect2 = butt_off.guiTexture.pixelInset;
-	    rect2.x =  yy1 ;
+	    rect2.x = Screen.width - (this.guiTexture.pixelInset.width + 20);
 	   
 	    butt_off.guiTexture.pixelInset = rect2;
 	   
@@ -94,27 +92,23 @@ public class Alt_hold_button : MonoBehaviour
 	{
 	    if (!((Quad_Dynamics_independent_propeller) Quad.GetComponent(typeof(Quad_Dynamics_independent_propeller))).altitude_hold)
 	    {
-	        int h = 0;
 	        Color c = this.guiTexture.color;
-	        c.a =  h ;
+	        c.a = 0;
 	        this.guiTexture.color = c;
 	        
-	        float t = 0.5f;
 	        Color c2 = butt_off.guiTexture.color;
-	        c2.a =  t ;
+	        c2.a = 0.5f;
 	        butt_off.guiTexture.color = c2;
 	    }
 	    
 	    if (((Quad_Dynamics_independent_propeller) Quad.GetComponent(typeof(Quad_Dynamics_independent_propeller))).altitude_hold)
 	    {
-	        float h = 0.5f;
 	        Color c = this.guiTexture.color;
-	        c.a =  h ;
+	        c.a = 0.5f;
 	        this.guiTexture.color = c;
 	        
-	        int t = 0;
 	        Color c2 = butt_off.guiTexture.color;
-	        c2.a =  t ;
+	        c2.a = 0;
 	        butt_off.guiTexture.color = c2;
 	    }
 	    // Only touches that began this frame count, so one press toggles once. Hold and a touch
